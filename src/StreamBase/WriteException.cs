@@ -1,0 +1,11 @@
+using System;
+
+namespace StreamSuite.StreamBase
+{
+	public class WriteException : Exception
+	{
+		public WriteException(string message) : base(message)
+		{
+		}
+	}
+}
