@@ -2,6 +2,7 @@
    stream NAME of file F is kept as the file F:NAME in F's folder */
 #include <dirent.h>
 #include <libgen.h>
+#include <limits.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -17,7 +18,7 @@ int DeleteFile(const char *path)
 
 void *FindFirstStream(const char *path, int level, stream_data *data, int flags)
 {
-	char base[4096], dir[4096];
+	char base[PATH_MAX], dir[PATH_MAX];
 	if (0 != access(path, F_OK))
 		return (void *)-1;
 	stream_find *find = malloc(sizeof *find);
